@@ -147,7 +147,6 @@ public static class Input
     public static bool GetMouseButtonDown(int button) => button == 0 && leftButtonDown;
 }
 
-// A one-unit box.
 public class Collider2D : Component
 {
 }
@@ -156,7 +155,7 @@ public record struct RaycastHit2D(Collider2D collider);
 
 public static class Physics2D
 {
-    // Zero direction only: the collider holding the point.
+    // Zero direction only: the collider whose one-unit box holds the point.
     public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) => new(Object.live.OfType<Collider2D>()
         .FirstOrDefault(c => Math.Abs(origin.x - c.transform.position.x) <= 0.5f && Math.Abs(origin.y - c.transform.position.y) <= 0.5f));
 }
@@ -196,7 +195,7 @@ public static class Player
     public static bool quitting;
     public static float time => frame * 0.02f;
 
-    // Afresh, as entering play mode: statics reset.
+    // Afresh, as entering play mode: statics reset; scene 0 loads and plays a frame.
     public static void Start(params Action[] buildScenes)
     {
         foreach (Type type in typeof(Player).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))))
