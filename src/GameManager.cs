@@ -40,6 +40,7 @@ public class GameManager : MonoBehaviour
 
         if (!isOver)
         {
+            isOver = true;
             StartCoroutine(ElapseSceneRoutine());
         }
 

@@ -7,8 +7,8 @@ public class SoundTrack : MonoBehaviour
     private void Awake()
     {
         
-        // The first instance survives scene loads so music carries on; later duplicates remove
-        // this component.
+        // The first instance survives scene loads so music carries on; later duplicates destroy
+        // their object.
         if (null == instance)
         {
             DontDestroyOnLoad(this);
@@ -16,7 +16,7 @@ public class SoundTrack : MonoBehaviour
         }
 
         else
-            Destroy(this);
+            Destroy(gameObject);
     }
 
 

@@ -17,7 +17,7 @@ public class Object
 
     public static void Destroy(Object obj) => live.RemoveAll(o => o == obj || o is Component c && c.gameObject == obj);
 
-    public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).kept = true;
+    public static void DontDestroyOnLoad(Object target) => ((Component)target).gameObject.kept = true;
 }
 
 public class GameObject : Object
@@ -189,7 +189,7 @@ public class SerializeField : Attribute
 // Plays the build's scenes at 50 frames a second.
 public static class Player
 {
-    internal static List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new();
+    public static List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new();
     internal static Action[] scenes;
     internal static int scene, next, frame;
     public static bool quitting;

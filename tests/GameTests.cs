@@ -17,6 +17,7 @@ public class GameTests
     public void SceneTimer()
     {
         Player.Play(4.9f);
+        Assert.Single(Player.routines);
         Assert.DoesNotContain(All<Animator>(), a => a.GetBool("Fechar"));
         Player.Play(0.2f);
         Assert.Equal(2, All<Animator>().Count(a => a.GetBool("Fechar")));
@@ -34,7 +35,7 @@ public class GameTests
         SoundTrack first = Find<SoundTrack>("SoundTrack");
         Player.Play(6.1f);
         Assert.Equal(new[] { first }, All<SoundTrack>());
-        Assert.Equal(2, All<GameObject>().Count(o => o.name == "SoundTrack"));
+        Assert.Single(All<GameObject>(), o => o.name == "SoundTrack");
     }
 
     [Fact]
