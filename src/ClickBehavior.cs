@@ -15,7 +15,7 @@ public class ClickBehavior : MonoBehaviour
     public void PlaySound()
     {
         // Clicks while the clip is still playing are ignored instead of restarting it.
-        if (!(source.isPlaying))
+        if (!source.isPlaying)
         {
             source.Play();
         }

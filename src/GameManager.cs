@@ -20,7 +20,7 @@ public class GameManager : MonoBehaviour
 
     private void Awake()
     {
-        int sceneIndex = SceneManager.GetActiveScene().buildIndex;
+        sceneIndex = SceneManager.GetActiveScene().buildIndex;
         // Built once at Awake from timeToNext as set in the inspector; later changes to it have no
         // effect.
         TheTime = new WaitForSeconds(timeToNext);

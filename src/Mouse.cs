@@ -35,8 +35,7 @@ public class Mouse : MonoBehaviour
                 {
                     print("object");
 
-                    ObjectBehaviour objectTemp = ray.collider.GetComponent<ObjectBehaviour>();
-                    objectTemp.StopAllAnimators();
+                    ray.collider.GetComponent<ObjectBehaviour>().StopAllAnimators();
 
                 }
 
