@@ -15,7 +15,7 @@ public class GameManager : MonoBehaviour
 
     public float timeToNext;
 
-    WaitForSeconds TheTime;
+    WaitForSeconds waitToNext;
     bool isOver = false;
 
     private void Awake()
@@ -23,7 +23,7 @@ public class GameManager : MonoBehaviour
         sceneIndex = SceneManager.GetActiveScene().buildIndex;
         // Built once at Awake from timeToNext as set in the inspector; later changes to it have no
         // effect.
-        TheTime = new WaitForSeconds(timeToNext);
+        waitToNext = new WaitForSeconds(timeToNext);
 
     }
 
@@ -50,7 +50,7 @@ public class GameManager : MonoBehaviour
 
     IEnumerator ElapseSceneRoutine()
     {
-        yield return TheTime;
+        yield return waitToNext;
         isOver = true;
         
         // The last scene in build settings quits the app. In the editor Quit does nothing, so the
@@ -81,9 +81,9 @@ public class GameManager : MonoBehaviour
 
     public void StopAllAnimators()
     {
-        foreach (Animator animatorTemp in animatorObjects)
+        foreach (Animator animator in animatorObjects)
         {
-            animatorTemp.SetBool("stopAnimation", true);
+            animator.SetBool("stopAnimation", true);
         }
         audioManager.StopBadNoise();
     }
